@@ -22,10 +22,8 @@ namespace DrawMethod_Tunnel
                 // tempIds instead and no outline is drawn.
                 if (d.Count() == 0)
                 {
-                    {
-                        this.BuildTunnel(tempIds);
-                        return;
-                    }
+                    this.BuildTunnel(tempIds);
+                    return;
                 }
                 var p = this.config(s["族名"]);
                 var O1x = p.d["O1x"];
