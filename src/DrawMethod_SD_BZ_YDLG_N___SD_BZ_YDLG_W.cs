@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using System.Linq;
 using Mrx.Plugin;
 using MainFormWithIterface;
 
@@ -20,7 +19,7 @@ namespace DrawMethod_Tunnel
             {
                 // With no numeric values nothing can be placed, so the tunnel is built from
                 // tempIds instead and no outline is drawn.
-                if (d.Count() == 0)
+                if (d.Count == 0)
                 {
                     this.BuildTunnel(tempIds);
                     return;
